@@ -1,8 +1,3 @@
-using Framework.Models;
-using Framework.Models.Authentication;
-using Framework.Models.Patients;
-using Framework.Utilities;
-using FrameworkInterfaces;
 using Newtonsoft.Json;
 using RestClients.Velrero.JsonBodyObjects;
 using System;
