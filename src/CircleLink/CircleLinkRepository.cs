@@ -55,15 +55,11 @@ namespace RestClients.CircleLink
             request.Content = form;
             HttpResponseMessage postresponse = httpClient.SendAsync(request).Result;
             HttpContent content = postresponse.Content;
-            string x = content.ReadAsStringAsync().Result;
 
 
             if (postresponse.StatusCode == HttpStatusCode.OK)
             {
-                var z = content.ReadAsStringAsync().Result;
-                var d = JsonConvert.DeserializeObject<JsonObjects.TokenDto>(content.ReadAsStringAsync().Result);
-
-                return d.access_token;
+                return JsonConvert.DeserializeObject<JsonObjects.TokenDto>(content.ReadAsStringAsync().Result).access_token;
             }
             return "";
         }
@@ -90,8 +86,6 @@ namespace RestClients.CircleLink
             request.Content = form;
 
             HttpResponseMessage postresponse = httpClient.SendAsync(request).Result;
-            HttpContent content = postresponse.Content;
-            string x = content.ReadAsStringAsync().Result;
 
             return (postresponse.StatusCode == HttpStatusCode.Created);
         }
@@ -122,14 +116,10 @@ namespace RestClients.CircleLink
 
             HttpResponseMessage getresponse = httpClient.SendAsync(request).Result;
             HttpContent content = getresponse.Content;
-            string x = content.ReadAsStringAsync().Result;
 
             if (getresponse.StatusCode == HttpStatusCode.OK)
             {
-                var z = content.ReadAsStringAsync().Result;
-                var d = JsonConvert.DeserializeObject<List<CCMTimes>>(content.ReadAsStringAsync().Result);
-
-                return d;
+                return JsonConvert.DeserializeObject<List<CCMTimes>>(content.ReadAsStringAsync().Result);
             }
             return null;
         }
@@ -158,13 +148,10 @@ namespace RestClients.CircleLink
 
             HttpResponseMessage getresponse = httpClient.SendAsync(request).Result;
             HttpContent content = getresponse.Content;
-            string x = content.ReadAsStringAsync().Result;
 
             if (getresponse.StatusCode == HttpStatusCode.OK)
             {
-                var d = JsonConvert.DeserializeObject<List<FileResponse>>(content.ReadAsStringAsync().Result);
-
-                return d;
+                return JsonConvert.DeserializeObject<List<FileResponse>>(content.ReadAsStringAsync().Result);
             }
             return null;
         }
@@ -192,13 +179,10 @@ namespace RestClients.CircleLink
 
             HttpResponseMessage getresponse = httpClient.SendAsync(request).Result;
             HttpContent content = getresponse.Content;
-            string x = content.ReadAsStringAsync().Result;
 
             if (getresponse.StatusCode == HttpStatusCode.OK)
             {
-                var d = JsonConvert.DeserializeObject<List<FileResponse>>(content.ReadAsStringAsync().Result);
-
-                return d;
+                return JsonConvert.DeserializeObject<List<FileResponse>>(content.ReadAsStringAsync().Result);
             }
             return null;
           
