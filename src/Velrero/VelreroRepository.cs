@@ -91,7 +91,7 @@ namespace RestClients.Velrero
             // the status code put in front of the body.
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
-                var result = JsonConvert.DeserializeObject<BaseResponse>(httpResponseContent.ReadAsStringAsync().Result);
+                var result = JsonConvert.DeserializeObject<BaseResponse>(responseData);
                 responseText = responseData;
                 // HTTP 200 alone is not enough; the body's response.status must also be "200".
                 return result.response.status == "200";
@@ -121,8 +121,7 @@ namespace RestClients.Velrero
             // Any status other than 200 returns null, with no detail about the failure.
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
-                var data = JsonConvert.DeserializeObject<ConsentResponse>(httpResponseContent.ReadAsStringAsync().Result);
-                return data;
+                return JsonConvert.DeserializeObject<ConsentResponse>(httpResponseContent.ReadAsStringAsync().Result);
             }
 
             return null;
@@ -149,7 +148,6 @@ namespace RestClients.Velrero
 
             var httpResponse = httpClient.SendAsync(request).Result;
             var httpResponseContent = httpResponse.Content;
-             var responseText = httpResponseContent.ReadAsStringAsync().Result;
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
                 var data = JsonConvert.DeserializeObject<CarePlanResponse>(httpResponseContent.ReadAsStringAsync().Result);
@@ -179,11 +177,9 @@ namespace RestClients.Velrero
 
             var httpResponse = httpClient.SendAsync(request).Result;
             var httpResponseContent = httpResponse.Content;
-             string responseText= httpResponseContent.ReadAsStringAsync().Result;
 
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
-                var responseTest = httpResponseContent.ReadAsStringAsync().Result;
                 var data = JsonConvert.DeserializeObject<CarePlansResponse>(httpResponseContent.ReadAsStringAsync().Result);
                 // Unlike the single-plan query, a body status other than "200" also returns null.
                 if (data.response.status != "200")
@@ -223,7 +219,7 @@ namespace RestClients.Velrero
             {
                
 
-                var result = JsonConvert.DeserializeObject<BaseResponse>(httpResponseContent.ReadAsStringAsync().Result);
+                var result = JsonConvert.DeserializeObject<BaseResponse>(responseData);
                 responseText = responseData;
                 // Success needs both HTTP 200 and a body status of "200".
                 return result.response.status == "200";
@@ -252,18 +248,18 @@ namespace RestClients.Velrero
 
             var httpResponse = httpClient.SendAsync(request).Result;
             var httpResponseContent = httpResponse.Content;
-             string responseText2 = httpResponseContent.ReadAsStringAsync().Result;
+             string responseData = httpResponseContent.ReadAsStringAsync().Result;
 
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
-                var data = JsonConvert.DeserializeObject<CarePlanResponse>(httpResponseContent.ReadAsStringAsync().Result);
-                responseText = responseText2;
+                var data = JsonConvert.DeserializeObject<CarePlanResponse>(responseData);
+                responseText = responseData;
                 // Success here is the body's success flag, not response.status.
                 return data.success;
             }
 
             // Same failure text format as updateCarePlan: the status code, then the raw body.
-            responseText = "Status code: " + (int)httpResponse.StatusCode + ": " + responseText2;
+            responseText = "Status code: " + (int)httpResponse.StatusCode + ": " + responseData;
             return false;
         }
         #endregion
@@ -289,7 +285,6 @@ namespace RestClients.Velrero
 
             var httpResponse = httpClient.SendAsync(request).Result;
             var httpResponseContent = httpResponse.Content;
-            string responseText = httpResponseContent.ReadAsStringAsync().Result;
             
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
@@ -325,7 +320,7 @@ namespace RestClients.Velrero
             string responseData= httpResponseContent.ReadAsStringAsync().Result;
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
-                var result = JsonConvert.DeserializeObject<BaseResponse>(httpResponseContent.ReadAsStringAsync().Result);
+                var result = JsonConvert.DeserializeObject<BaseResponse>(responseData);
                 responseText = responseData;
                 // Success needs both HTTP 200 and a body status of "200".
                 return result.response.status == "200";
@@ -362,7 +357,6 @@ namespace RestClients.Velrero
 
             var httpResponse = httpClient.SendAsync(request).Result;
             var httpResponseContent = httpResponse.Content;
-            string responseText = httpResponseContent.ReadAsStringAsync().Result;
 
             if (httpResponse.StatusCode == HttpStatusCode.OK)
             {
