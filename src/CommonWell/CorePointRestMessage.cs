@@ -17,18 +17,18 @@ namespace RestClients.CommonWell
             doc.Add(new XElement("endpoint", endpoint));
             if (headers != null)
             {
-                var x = headers.AllKeys.SelectMany(headers.GetValues, (k, v) => new { key = k, value = v });
-                foreach (var i in x)
+                var headerValues = headers.AllKeys.SelectMany(headers.GetValues, (k, v) => new { key = k, value = v });
+                foreach (var header in headerValues)
                 {
-                    doc.Add(new XElement("header", new XElement("key", i.key), new XElement("value", i.value)));
+                    doc.Add(new XElement("header", new XElement("key", header.key), new XElement("value", header.value)));
                 }
             }
             if (queryStrings != null)
             {
-                var y = queryStrings.AllKeys.SelectMany(queryStrings.GetValues, (k, v) => new { key = k, value = v });
-                foreach (var l in y)
+                var queryValues = queryStrings.AllKeys.SelectMany(queryStrings.GetValues, (k, v) => new { key = k, value = v });
+                foreach (var query in queryValues)
                 {
-                    doc.Add(new XElement("queryString", new XElement("key", l.key), new XElement("value", l.value)));
+                    doc.Add(new XElement("queryString", new XElement("key", query.key), new XElement("value", query.value)));
                 }
             }
             // A null or empty body adds no body element at all, rather than an empty one.

@@ -88,7 +88,7 @@ namespace RestClients.CommonWell
             return tokenHandler.WriteToken(token);
         }
 
-        private string SetTokenIssuerName()
+        private string GetTokenIssuerName()
         {
             // When the customer declares that they will be sending Organization information. If they intend to send user information then there is another issuer.
             // We At a minimum should declare our self.
@@ -110,7 +110,7 @@ namespace RestClients.CommonWell
                     new Claim("urn:oasis:names:tc:xspa:1.0:subject:organization-id", OrganizationIdentifier), // urn:oid:<organizationOID>
                     new Claim("urn:oasis:names:tc:xspa:1.0:subject:purposeofuse", PurposeOfUse),
                 }),
-                TokenIssuerName = SetTokenIssuerName(),
+                TokenIssuerName = GetTokenIssuerName(),
                 AppliesToAddress = "urn:commonwellalliance.org", // HARDCODED
                 Lifetime = new Lifetime(DateTime.Now.ToUniversalTime(), DateTime.Now.AddHours(1).ToUniversalTime()),
 
